@@ -1,0 +1,44 @@
+using UnityEngine;
+
+[System.Serializable]
+public class MidFingerFlipper : MonoBehaviour
+{
+    public float restPosition;
+    public float pressedPosition;
+    public float flipperStrength;
+    public float flipperDamper;
+    public MidFingerFlipper ()
+	{
+	pressedPosition = -45.0F;
+	flipperStrength = 10.0F;
+	flipperDamper = 1.0F;
+	}
+    public virtual void Awake()
+	{
+	this.GetComponent(typeof(HingeJoint));
+	}
+    public virtual void Update()
+	{
+	JointSpring spring = hingeJoint.spring;
+	spring.spring = flipperStrength;
+	hingeJoint.spring = spring;
+	spring = hingeJoint.spring;
+	spring.damper = flipperDamper;
+	hingeJoint.spring = spring;
+	if(Input.GetKey("j"))
+	{
+	spring = hingeJoint.spring;
+	spring.targetPosition = pressedPosition;
+	hingeJoint.spring = spring;
+	}
+	else
+	{
+	spring = hingeJoint.spring;
+	spring.targetPosition = restPosition;
+	hingeJoint.spring = spring;
+	}
+	}
+    public virtual void Main()
+	{
+	}
+}
