@@ -38,9 +38,12 @@ public class GameTests
     }
 
     [Fact]
-    public void HoldingSpaceSpawnsOneCopyOfAPrefabAFrameAtTheSpawner()
+    public void EachPressOfSpaceSpawnsOneCopyOfAPrefabAtTheSpawner()
     {
         Program.Step("space");
+        Program.Step("space");
+        Assert.Single(Engine.scene.FindAll(o => o.tag == "Thing"));
+        Program.Step("");
         Program.Step("space");
         var things = Engine.scene.FindAll(o => o.tag == "Thing");
         Assert.Equal(2, things.Count);

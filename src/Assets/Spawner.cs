@@ -15,7 +15,7 @@ public class Spawner : MonoBehaviour
 	}
     public virtual void Update()
 	{
-	if(Input.GetKey("space"))	{
+	if(Input.GetKeyDown("space"))	{
 onChangeThing();
 	}
 	}
