@@ -21,19 +21,14 @@ public class MidFingerFlipper : MonoBehaviour
 	{
 	JointSpring spring = hingeJoint.spring;
 	spring.spring = flipperStrength;
-	hingeJoint.spring = spring;
-	spring = hingeJoint.spring;
 	spring.damper = flipperDamper;
-	hingeJoint.spring = spring;
 	if(Input.GetKey("j"))
 	{
-	spring = hingeJoint.spring;
 	spring.targetPosition = pressedPosition;
 	hingeJoint.spring = spring;
 	}
 	else
 	{
-	spring = hingeJoint.spring;
 	spring.targetPosition = restPosition;
 	hingeJoint.spring = spring;
 	}

@@ -21,19 +21,14 @@ public class RingFingerFlipper : MonoBehaviour
 	{
 	JointSpring spring = hingeJoint.spring;
 	spring.spring = flipperStrength;
-	hingeJoint.spring = spring;
-	spring = hingeJoint.spring;
 	spring.damper = flipperDamper;
-	hingeJoint.spring = spring;
 	if(Input.GetKey("k"))
 	{
-	spring = hingeJoint.spring;
 	spring.targetPosition = pressedPosition;
 	hingeJoint.spring = spring;
 	}
 	else
 	{
-	spring = hingeJoint.spring;
 	spring.targetPosition = restPosition;
 	hingeJoint.spring = spring;
 	}
