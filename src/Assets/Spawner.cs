@@ -10,8 +10,8 @@ public class Spawner : MonoBehaviour
 	}
     public virtual void onChangeThing()
 	{
-	var myPrefab = Random.Range(0, eatThing.Length);
-	var thing = (GameObject) Instantiate(eatThing[myPrefab], this.transform.position, this.transform.rotation);
+	var prefabIndex = Random.Range(0, eatThing.Length);
+	Instantiate(eatThing[prefabIndex], this.transform.position, this.transform.rotation);
 	}
     public virtual void Update()
 	{
